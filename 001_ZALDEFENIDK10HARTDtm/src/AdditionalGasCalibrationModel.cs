@@ -361,27 +361,27 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 			// Unlisted commands change nothing, and the current State is returned as it is.
 			switch (command.Command)
 			{
-				case CalibrationCommand.Init:
+				case CalibrationCommand.ChangeCalibrationGas:
 					ProcessChangeCalibrationGas(command.AdditionalGasIndex, command.PointsCount);
 					break;
 
-				case CalibrationCommand.Start:
+				case CalibrationCommand.StartCalibration:
 					ProcessStartCalibration(command.AdditionalGasIndex, command.PointsCount);
 					break;
 
-				case CalibrationCommand.Point:
+				case CalibrationCommand.RememberPoint:
 					ProcessRememberPoint(command.Concentration);
 					break;
 
-				case CalibrationCommand.Stop:
+				case CalibrationCommand.CancelCalibration:
 					ProcessCancelCalibration();
 					break;
 
-				case CalibrationCommand.Save:
+				case CalibrationCommand.SaveCalibration:
 					ProcessSaveCalibration();
 					break;
 
-				case CalibrationCommand.UpdatePrimaryVariable:
+				case CalibrationCommand.UpdateConcentration:
 					ProcessUpdateConcentration();
 					break;
 

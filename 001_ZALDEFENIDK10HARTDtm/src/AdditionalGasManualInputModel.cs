@@ -83,7 +83,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 			switch (command.Command)
 			{
-				case CalibrationCommand.Index:
+				case CalibrationCommand.ReadCorrFactor:
 					{
 						// The device is read only when the index changes. The field starts at -1,
 						// so the first Index command always reads.
@@ -113,7 +113,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 				// Init uses the UI's own points count, so the enable flags follow an edit that has
 				// not been written yet.
-				case CalibrationCommand.Init:
+				case CalibrationCommand.ChangePointCount:
 					state = checkEditControlsEnabled(command.AdditionalGasIndex, command.PointsCount);
 					break;
 			}

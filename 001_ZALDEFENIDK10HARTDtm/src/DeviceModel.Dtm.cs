@@ -3,6 +3,7 @@ using Fdt;
 using Fdt.Dtm.CommonComponent.Contract.Configuration;
 using Fdt.Dtm.Functions;
 using Fdt.Hart;
+using ApplicationId = Fdt.Dtm.Functions.ApplicationId;
 using MmSoftware.DtmManager.FdtIntegration;
 using MmSoftware.DtmManager.Globalization;
 using MmSoftware.DtmManager.ParameterExposure;

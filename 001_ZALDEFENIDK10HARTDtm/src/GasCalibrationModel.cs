@@ -165,7 +165,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
         private void ProcessGasCalibrationCommandInternal(GasCalibrationCommand command)
         {
-            if (command.Command == GasCalibrationCommand.CalibrationCommand.Zero)
+            if (command.Command == GasCalibrationCommand.CalibrationCommand.CalibrationZero)
             {
                 state.IsComplete = false;
                 state.IsFault = false;
@@ -179,7 +179,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                     LastCommand = command;
                 }
             }
-            else if (command.Command == GasCalibrationCommand.CalibrationCommand.Gass)
+            else if (command.Command == GasCalibrationCommand.CalibrationCommand.CalibrationGas)
             {
                 state.IsComplete = false;
                 state.IsFault = false;
@@ -198,7 +198,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             // status. Resending the same command is ignored, and any other command is refused.
             if (state.IsCalibrationProcessing)
             {
-                if (command.Command == GasCalibrationCommand.CalibrationCommand.Poll)
+                if (command.Command == GasCalibrationCommand.CalibrationCommand.UpdateState)
                 {
                     ProcessGasCalibrationCommandInternal(LastCommand);
                 }
@@ -209,7 +209,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             }
             else
             {
-                if (command.Command == GasCalibrationCommand.CalibrationCommand.Poll)
+                if (command.Command == GasCalibrationCommand.CalibrationCommand.UpdateState)
                 {
                     // An idle Poll refreshes the device capabilities so the UI can show which trim
                     // points are available.
@@ -217,8 +217,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                     state.LowerTrimPointSupporter = IsLowerTrimPointSupported;
                     state.UpperTrimPointSupporter = IsUpperTrimPointSupported;
                 }
-                else if ((command.Command == GasCalibrationCommand.CalibrationCommand.Zero) ||
-                            command.Command == GasCalibrationCommand.CalibrationCommand.Gass)
+                else if ((command.Command == GasCalibrationCommand.CalibrationCommand.CalibrationZero) ||
+                            command.Command == GasCalibrationCommand.CalibrationCommand.CalibrationGas)
                 {
                     ProcessGasCalibrationCommandInternal(command);
                 }

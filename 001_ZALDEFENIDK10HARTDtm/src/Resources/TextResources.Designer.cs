@@ -990,6 +990,15 @@ namespace ZALDEFEN.IDK10_HART.Dtm.Resources {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, похожей на Офлайн-параметры.
+        /// </summary>
+        internal static string OfflineParameter {
+            get {
+                return ResourceManager.GetString("OfflineParameter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, похожей на Оптический.
         /// </summary>
         internal static string Optical {
