@@ -23,5 +23,36 @@ namespace Tests
             Assert.Equal(true, values.GetValue("DeviceSpecificStatus0B1"));
             Assert.Equal(new DateTime(2024, 5, 17), values.GetValue("Date"));
         }
+
+        [Fact]
+        public void WritesReachTheDeviceInEachMode()
+        {
+            var rig = new Rig().Online();
+
+            var echoed = (MultipleParamsData)rig.Uni(DtmLogicId.WriteParams, Rig.Values("DeviceTag", "TANK7", "Descriptor", "NORTH HALL"));
+            var readBack = (MultipleParamsData)rig.Uni(DtmLogicId.WriteAndReadParams, Rig.Values("Threshold1", (byte)20, "Threshold2", (byte)45));
+            rig.Uni(DtmLogicId.WriteParams1by1, Rig.Values("SensorTemperatureLowLevel", (short)-40, "SensorTemperatureHighLevel", (short)85));
+            var oneByOne = (MultipleParamsData)rig.Uni(DtmLogicId.WriteAndReadParams1by1, Rig.Values("Baudrate", 3, "SensorType", 1));
+
+            Assert.Equal("TANK7", echoed.GetValue("DeviceTag"));
+            Assert.Equal(("TANK7", "NORTH HALL"), (rig.Device.Tag, rig.Device.Descriptor));
+            Assert.Equal((byte)45, readBack.GetValue("Threshold2"));
+            Assert.Equal(new long[] { 20, 45, 216, 85, 3, 1 }, new[] { rig.Device.Config[3], rig.Device.Config[4], rig.Device.Config[8], rig.Device.Config[9], rig.Device.Config[1], rig.Device.Config[15] });
+            Assert.Equal(3, oneByOne.GetValue("Baudrate"));
+                        Assert.Equal(new[] { 18, 0xa1, 0xa1, 0xa0, 0xa0, 0xa1, 0xa1, 0xa1, 0xa1, 0xa0, 0xa0 }, rig.Device.ReceivedCommands.GetRange(1, 11));
+        }
+
+        [Fact]
+        public void UnknownIdsAndWrongValueTypesAreRefusedWithTheWritersMessage()
+        {
+            var rig = new Rig().Online();
+
+            var unknown = Assert.Throws<InvalidOperationException>(() => rig.Uni(DtmLogicId.ReadParams, new ParamIds { Ids = new System.Collections.Generic.List<string> { "DeviceTag", "Nope" } }));
+            var wrongType = Assert.Throws<InvalidOperationException>(() => rig.Uni(DtmLogicId.WriteParams, Rig.Values("Threshold1", 20)));
+
+            Assert.Equal("ModelParametersWriter._getParams: Parameter 'Nope' not found.", unknown.Message);
+            Assert.Equal("ModelParametersWriter: New value type 'Int32' do not match type 'Byte' of Parameter 'Threshold1'", wrongType.Message);
+            Assert.Equal(0L, rig.Device.Config[3]);
+        }
     }
 }

@@ -86,7 +86,7 @@ namespace MmSoftware.DtmManager.Communication.Hart
 
         public abstract void SetupBusMapping();
 
-        /// <summary>For each parameter not yet covered, the first command of the type that holds it, each once.</summary>
+        /// <summary>For each parameter not yet covered, the first command of the type that holds it, each once; a parameter no such command holds is left out.</summary>
         public IList<HartCommand> ChooseCommands(IEnumerable<string> parameterIds, CommandType type)
         {
             var chosen = new List<HartCommand>();
@@ -95,11 +95,7 @@ namespace MmSoftware.DtmManager.Communication.Hart
                 if (chosen.Any(c => c.ParameterNames.Contains(id))) continue;
                 var command = HartCommands.FirstOrDefault(c => c.Type == type
                     && (type == CommandType.READ ? c.ResponseData : c.RequestData).OfType<HartParameterCommandData>().Any(d => d.ParameterName == id));
-                if (command == null)
-                {
-                    throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "No HART command to {0} parameter '{1}'.", type == CommandType.READ ? "read" : "write", id));
-                }
-                chosen.Add(command);
+                if (command != null) chosen.Add(command);
             }
             return chosen;
         }

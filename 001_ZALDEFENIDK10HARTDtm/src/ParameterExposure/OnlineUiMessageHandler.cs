@@ -103,8 +103,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// <typeparam name="TValueType"></typeparam>
         private void WriteParameterToDevice<TValueType>(string parameterId, TValueType newValue)
         {
-            // GetOnlineParameter throws on an id mismatch, so an unknown id raises rather than
-            // skipping the write.
+            // GetOnlineParameter returns null for an unknown id, and the write is skipped; it
+            // throws only on an id mismatch.
             IParameter param = GetOnlineParameter(parameterId);
             if (param != null)
             {
@@ -123,7 +123,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         IParameter GetOnlineParameter(string paramId)
         {
             IParameter param = DeviceModel.OnlineDataset.ParameterAccess.GetParameter(paramId);
-            if (!paramId.Equals(param.Id))
+            if (param != null && !paramId.Equals(param.Id))
             {
                 // To check if the right parameter was returned
                 throw new Exception("ParameterAccess.GetParameter failed: got 'parameter.Id' mismatched asked 'paramId'");
