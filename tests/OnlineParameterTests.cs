@@ -54,5 +54,36 @@ namespace Tests
             Assert.Equal("ModelParametersWriter: New value type 'Int32' do not match type 'Byte' of Parameter 'Threshold1'", wrongType.Message);
             Assert.Equal(0L, rig.Device.Config[3]);
         }
+
+        [Fact]
+        public void OnlineApplyLiftsWriteProtectionWritesAndSetsItAgain()
+        {
+            var rig = new Rig().Online();
+            rig.Device.ReceivedCommands.Clear();
+
+            var response = rig.Send(6, new MmSoftware.DtmManager.DtmUiMessages.ApplyChangesRequest(true, new System.Collections.Generic.Dictionary<string, object> { { "Threshold1", 30 }, { "FinalAssemblyNumber", 1234 } }));
+
+            Assert.IsType<MmSoftware.DtmManager.DtmUiMessages.ApplyChangesResponse>(response);
+            Assert.Equal(new[] { 0xa3, 0xa1, 19, 0xa3 }, rig.Device.ReceivedCommands);
+            Assert.Equal((1, 30L, 1234u), (rig.Device.WriteProtect, rig.Device.Config[3], rig.Device.FinalAssemblyNumber));
+        }
+
+        [Fact]
+        public void DeviceDataReadsAndWritesTheDevice()
+        {
+            var rig = new Rig().Online();
+            rig.Device.SecondaryVariable = 31.25f;
+            var data = rig.Dtm.DeviceData;
+
+            Assert.Contains(data.RequestDataInfo().Result.Items, i => i.Id == "PrimaryVariable" && i.ValueType == typeof(float));
+            var read = data.RequestRead(new Fdt.FdtList<Fdt.Dtm.DataAccess.ReadRequest>(new Fdt.Dtm.DataAccess.ReadRequest("SecondaryVariable"), new Fdt.Dtm.DataAccess.ReadRequest("Nope"))).Result;
+            var written = data.RequestWrite(new Fdt.FdtList<Fdt.Dtm.DataAccess.WriteRequest>(new Fdt.Dtm.DataAccess.WriteRequest("Threshold2", 55), new Fdt.Dtm.DataAccess.WriteRequest("Threshold1", 101))).Result;
+
+            Assert.Equal(31.25f, read[0].Value);
+            Assert.Contains("Unknown parameter", read[1].Error);
+            Assert.Null(written[0].Error);
+            Assert.Contains("outside 0 to 100", written[1].Error);
+            Assert.Equal((55L, 0L), (rig.Device.Config[4], rig.Device.Config[3]));
+        }
     }
 }
