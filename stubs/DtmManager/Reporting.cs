@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
+using System.Security;
 using System.Text;
 using Fdt;
 using Fdt.Dtm.CommonComponent.Contract.DtmOperations;
@@ -146,7 +146,7 @@ namespace MmSoftware.DtmManager.ParameterExposure.Reporting
             cancel.ThrowIfCancellationRequested();
 
             var mapper = CreateParameterPropertyMapper();
-            var title = WebUtility.HtmlEncode(DeviceModel.TranslateToken(report.Name));
+            var title = SecurityElement.Escape(DeviceModel.TranslateToken(report.Name));
             var html = new StringBuilder();
             html.Append("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>").Append(title).Append("</title></head><body>\n<h1>").Append(title).Append("</h1>\n");
             foreach (var group in report.Groups) AppendGroup(html, report, group, mapper, 2);
@@ -161,16 +161,16 @@ namespace MmSoftware.DtmManager.ParameterExposure.Reporting
 
         private void AppendGroup(StringBuilder html, ExecutableReportInfo report, PageParametersGroupInfo group, IParameterPropertyMapper mapper, int level)
         {
-            html.AppendFormat(CultureInfo.InvariantCulture, "<h{0}>{1}</h{0}>\n", Math.Min(level, 6), WebUtility.HtmlEncode(DeviceModel.TranslateToken(group.Label)));
+            html.AppendFormat(CultureInfo.InvariantCulture, "<h{0}>{1}</h{0}>\n", Math.Min(level, 6), SecurityElement.Escape(DeviceModel.TranslateToken(group.Label)));
             if (group.ParameterIds.Count > 0)
             {
                 html.Append("<table>\n<tr>");
-                foreach (var column in report.Columns) html.Append("<th>").Append(WebUtility.HtmlEncode(DeviceModel.TranslateToken(column.Value))).Append("</th>");
+                foreach (var column in report.Columns) html.Append("<th>").Append(SecurityElement.Escape(DeviceModel.TranslateToken(column.Value))).Append("</th>");
                 html.Append("</tr>\n");
                 foreach (var parameter in group.ParameterIds.Select(report.Dataset.Find).Where(p => p != null))
                 {
                     html.Append("<tr>");
-                    foreach (var column in report.Columns) html.Append("<td>").Append(WebUtility.HtmlEncode(mapper.GetText(parameter, column.Key))).Append("</td>");
+                    foreach (var column in report.Columns) html.Append("<td>").Append(SecurityElement.Escape(mapper.GetText(parameter, column.Key))).Append("</td>");
                     html.Append("</tr>\n");
                 }
                 html.Append("</table>\n");
