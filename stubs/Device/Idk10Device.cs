@@ -141,9 +141,9 @@ namespace Device
                     reply.U8(WriteProtect);
                     return 0;
                 case 0xa4:
-                    return CalibrationTable(r, reply, Enumerable.Range(0, Math.Min((int)r[1], 3)).Select(i => ReadF(r, 10 + i * 8)), t => AdditionalGasCalibrationTable = t);
+                    return CalibrationTable(r, reply, Enumerable.Range(0, Math.Max(0, Math.Min(r[1] - 1, 3))).Select(i => ReadF(r, 10 + i * 8)), t => AdditionalGasCalibrationTable = t);
                 case 0xa5:
-                    return CalibrationTable(r, reply, Enumerable.Range(0, Math.Min((int)r[0], 4)).Select(i => ReadF(r, 1 + i * 6)), t => ThermocatalicCalibrationTable = t);
+                    return CalibrationTable(r, reply, Enumerable.Range(1, Math.Max(0, Math.Min(r[0] - 1, 3))).Select(i => ReadF(r, 1 + i * 6)), t => ThermocatalicCalibrationTable = t);
                 case 0xa6:
                 case 0xa7:
                     return CorrectionCurve(command, r, reply);
@@ -190,7 +190,8 @@ namespace Device
             return 0;
         }
 
-        /// <summary>A table is stored and echoed when its used points have ascending positive concentrations.</summary>
+        /// <summary>A table is stored and echoed when its used points have ascending positive concentrations. The
+        /// points count includes the zero point, which the thermocatalytic table holds as point 0 and the other does not.</summary>
         private static byte CalibrationTable(byte[] r, Reply reply, IEnumerable<float> concentrations, Action<byte[]> store)
         {
             reply.Raw(r);
