@@ -53,5 +53,18 @@ namespace Tests
             var read = data.RequestRead(new FdtList<ReadRequest>(new ReadRequest("Descriptor"), new ReadRequest("DeviceTag"))).Result;
             Assert.Equal(new object[] { "BOILER ROOM", "ShortTag" }, read.Select(r => r.Value));
         }
+
+        [Fact]
+        public void UnknownMessagesAndRequestsAreAnsweredWithErrors()
+        {
+            var rig = new Rig(withDevice: false);
+            rig.Dtm.UserInterfaceAdapter.OpenUiFunction(5);
+
+            var unknownType = rig.Send(5, new Fdt.Dtm.DtmRequestMessage());
+            var notHandled = rig.Send(5, new ZALDEFEN.IDK10_HART.Dtm.Shared.DtmUiMessage.UniRequest(System.Guid.NewGuid(), ZALDEFEN.IDK10_HART.Dtm.Shared.DtmUiMessage.DtmLogicId.ReadParams));
+
+            Assert.Contains("not known", Assert.IsType<ErrorResponse>(unknownType).Message);
+            Assert.Contains("UniRequest is not handled", Assert.IsType<ErrorResponse>(notHandled).Message);
+        }
     }
 }
