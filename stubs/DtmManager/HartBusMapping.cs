@@ -27,6 +27,8 @@ namespace MmSoftware.DtmManager.Communication.Hart
         public int Offset { get; }
         public int Length { get; }
         public HartCommandDataFormat Format { get; }
+
+        internal virtual object ConstantValue => null;
     }
 
     public class HartParameterCommandData : HartCommandData
@@ -49,6 +51,8 @@ namespace MmSoftware.DtmManager.Communication.Hart
         }
 
         public T Value { get; }
+
+        internal override object ConstantValue => Value;
     }
 
     public class HartCommand
@@ -141,7 +145,7 @@ namespace MmSoftware.DtmManager.Communication.Hart
         private static object FieldValue(HartCommandData field, ParameterModelCore dataset)
         {
             if (field is HartParameterCommandData parameterField) return dataset.Find(parameterField.ParameterName)?.GetValue();
-            return field.GetType().GetProperty("Value").GetValue(field);
+            return field.ConstantValue;
         }
 
         private static int ByteLength(IEnumerable<HartCommandData> fields)
