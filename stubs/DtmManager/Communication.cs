@@ -224,12 +224,7 @@ namespace MmSoftware.DtmManager.Communication
         private Dictionary<Guid, AddressInfo> _addressInfos;
         private Dictionary<Guid, NetworkDataInfo> _networkDataInfos;
 
-        protected NetworkDataBase(DeviceModelBase deviceModel)
-        {
-            DeviceModel = deviceModel;
-        }
-
-        public DeviceModelBase DeviceModel { get; }
+        protected NetworkDataBase(DeviceModelBase deviceModel) { }
 
         protected abstract Dictionary<Guid, AddressInfo> InitializeAddressInfo();
 

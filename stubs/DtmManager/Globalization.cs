@@ -25,8 +25,6 @@ namespace MmSoftware.DtmManager.Globalization
         public static ResourceToken T(string key) => new ResourceToken("", key);
 
         public static ResourceToken C(string text) => new ResourceToken("", text, true);
-
-        public override string ToString() => (IsConstant ? "C(" : "T(") + Key + ")";
     }
 
     /// <summary>Translates keys through the static ResourceManager of a generated resource class.</summary>

@@ -172,8 +172,6 @@ namespace Fdt.Dtm.CommonComponent.Infrastructure.DtmOperations
             _cancelled = true;
         }
 
-        public bool IsCancellationRequested => _cancelled;
-
         public void ThrowIfCancellationRequested()
         {
             if (_cancelled) throw new OperationCanceledException("The operation was cancelled.");
