@@ -117,8 +117,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
 
         /// <summary>
         /// Looks up a parameter in the online dataset and requires the returned Id to equal the
-        /// requested id exactly; otherwise it throws. A null result fails at param.Id, so callers
-        /// that check for null never see one from here.
+        /// requested id exactly; otherwise it throws. An unknown id gives null, which callers
+        /// check for.
         /// </summary>
         IParameter GetOnlineParameter(string paramId)
         {
