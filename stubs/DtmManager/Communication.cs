@@ -198,9 +198,6 @@ namespace MmSoftware.DtmManager.Communication
                     {
                         PollingAddress = address,
                         DeviceTypeCode = (d[1] << 8) | d[2],
-                        DeviceRevision = d[5],
-                        SoftwareRevision = d[6],
-                        HardwareRevision = d[7] >> 3,
                         DeviceId = (d[9] << 16) | (d[10] << 8) | d[11],
                         ManufacturerId = (d[17] << 8) | d[18],
                     });
@@ -324,22 +321,10 @@ namespace MmSoftware.DtmManager.Communication
 
     public abstract class CommandFunctionBase
     {
-        private readonly DeviceModelBase _deviceModel;
-        private readonly DtmOperationExecutionType _executionType;
-
         protected CommandFunctionBase(DeviceModelBase deviceModel, DtmOperationExecutionType executionType)
         {
-            _deviceModel = deviceModel;
-            _executionType = executionType;
         }
 
         protected abstract void ExecuteCommand(ManualDtmOperation<FunctionResult> operation, DtmOperationCancellationToken token, int functionId, FdtList<FunctionArgument> parameters, ProgressCallback progress);
-
-        /// <summary>Frame call: executes a command function.</summary>
-        public ManualDtmOperation<FunctionResult> Execute(int functionId, FdtList<FunctionArgument> parameters)
-        {
-            var operation = new ManualDtmOperation<FunctionResult>();
-            return _deviceModel.DtmComponent.DtmOperation.Run(operation, _executionType, () => ExecuteCommand(operation, new DtmOperationCancellationToken(), functionId, parameters, null));
-        }
     }
 }

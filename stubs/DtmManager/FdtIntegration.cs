@@ -117,7 +117,6 @@ namespace MmSoftware.DtmManager.FdtIntegration
     public abstract class DeviceModelBase
     {
         private readonly Dictionary<Guid, HartBusMappingModel> _busMappings = new Dictionary<Guid, HartBusMappingModel>();
-        private readonly Dictionary<int, bool> _auditTrailFunctions = new Dictionary<int, bool>();
 
         protected DeviceModelBase()
         {
@@ -160,7 +159,6 @@ namespace MmSoftware.DtmManager.FdtIntegration
         public CommandFunctionBase CommandFunction { get; private set; }
         public FunctionInfo FunctionInfo { get; private set; }
         public SupportedAuditTrail SupportedAuditTrail { get; private set; }
-        public IReadOnlyDictionary<int, bool> AuditTrailFunctions => _auditTrailFunctions;
 
         internal HartBusMappingModel GetBusMappingModel(Guid protocolId) => _busMappings[protocolId];
 
@@ -206,7 +204,7 @@ namespace MmSoftware.DtmManager.FdtIntegration
         protected void SetProcessData(ProcessDataBase data) => ProcessData = data;
         protected void SetPorts(PortsBase ports) => Ports = ports;
         protected void SetCommandFunction(CommandFunctionBase function) => CommandFunction = function;
-        protected void AddSupportedAuditTrailFunction(int functionId, bool supported) => _auditTrailFunctions[functionId] = supported;
+        protected void AddSupportedAuditTrailFunction(int functionId, bool supported) { }
         protected void SetFunctionInfo(FunctionInfo info) => FunctionInfo = info;
         protected void SetSupportedAuditTrail(SupportedAuditTrail auditTrail) => SupportedAuditTrail = auditTrail;
     }

@@ -61,14 +61,10 @@ namespace MmSoftware.DtmManager.Communication.Hart
         {
             Number = number;
             Type = type;
-            IsIndexed = isIndexed;
         }
 
         public int Number { get; }
         public CommandType Type { get; }
-
-        /// <summary>The command number serves several entries that a constant in the request tells apart.</summary>
-        public bool IsIndexed { get; }
 
         public List<HartCommandData> RequestData { get; } = new List<HartCommandData>();
         public List<HartCommandData> ResponseData { get; } = new List<HartCommandData>();

@@ -1,5 +1,5 @@
 // Stand-in for the DTM framework's parameter model (namespaces MmSoftware.DtmManager.Parameter.*):
-// typed parameters with defaults, limits, enumeration entries, flags and per-parameter properties.
+// typed parameters with defaults, limits, enumeration entries and per-parameter properties.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -100,7 +100,6 @@ namespace MmSoftware.DtmManager.Parameter
             ValueType = valueType;
             DefaultValue = ConvertTo(defaultValue, valueType);
             Unit = unit;
-            Flags = flags;
             IsInsecure = online;
             _value = DefaultValue;
         }
@@ -110,7 +109,6 @@ namespace MmSoftware.DtmManager.Parameter
         public ResourceToken Unit { get; }
         public Type ValueType { get; }
         public object DefaultValue { get; }
-        public bool[] Flags { get; }
         public List<EnumerationEntry> EnumerationEntries { get; internal set; }
         public bool IsValid { get; set; } = true;
         public bool IsInsecure { get; set; }

@@ -91,7 +91,7 @@ namespace Fdt.Dtm.CommonComponent.Contract.Configuration
         public DeviceClassification Classification { get; }
     }
 
-    public enum SupportedAuditTrail { None, Supported }
+    public enum SupportedAuditTrail { None }
 }
 
 namespace Fdt.Dtm.CommonComponent.Contract.DtmOperations
@@ -119,8 +119,6 @@ namespace Fdt.Dtm.CommonComponent.Infrastructure.DtmOperations
         }
 
         public object AsyncState { get; }
-
-        public bool IsCompleted => _done.IsSet;
 
         public void SetCompleted()
         {
@@ -163,18 +161,9 @@ namespace Fdt.Dtm.CommonComponent.Infrastructure.DtmOperations
         }
     }
 
+    /// <summary>Nothing here cancels a frame call, so the token never fires.</summary>
     public class DtmOperationCancellationToken
     {
-        private volatile bool _cancelled;
-
-        public void Cancel()
-        {
-            _cancelled = true;
-        }
-
-        public void ThrowIfCancellationRequested()
-        {
-            if (_cancelled) throw new OperationCanceledException("The operation was cancelled.");
-        }
+        public void ThrowIfCancellationRequested() { }
     }
 }

@@ -26,7 +26,7 @@ namespace Fdt.Dtm
     {
     }
 
-    public enum StatusFlag { StsOk, StsFailure }
+    public enum StatusFlag { StsOk }
 
     public class DeviceStatus
     {
@@ -39,9 +39,9 @@ namespace Fdt.Dtm
     }
 
     [Flags]
-    public enum SupportedTransfer { NoTransferSupported = 0, UploadSupported = 1, DownloadSupported = 2, BothTransferSupported = 3 }
+    public enum SupportedTransfer { BothTransferSupported = 3 }
 
-    public enum DeviceTypeCheckResult { DptrDeviceNotPresent, DptrDevicePresentUnknown, DptrDevicePresentIdentical }
+    public enum DeviceTypeCheckResult { DptrDevicePresentUnknown, DptrDevicePresentIdentical }
 
     public class DeviceScanInfo
     {
@@ -59,9 +59,6 @@ namespace Fdt.Dtm
         public int PollingAddress { get; set; }
         public int ManufacturerId { get; set; }
         public int DeviceTypeCode { get; set; }
-        public int DeviceRevision { get; set; }
-        public int SoftwareRevision { get; set; }
-        public int HardwareRevision { get; set; }
         public int DeviceId { get; set; }
     }
 
@@ -106,15 +103,7 @@ namespace Fdt.Dtm
         public SemanticInfo SemanticInfo { get; set; }
     }
 
-    public class FdtBitmapInfo
-    {
-        public FdtBitmapInfo(string bitmapId)
-        {
-            BitmapId = bitmapId;
-        }
-
-        public string BitmapId { get; }
-    }
+    public class FdtBitmapInfo { }
 
     public class RegularExpression
     {
@@ -136,7 +125,7 @@ namespace Fdt.Dtm
         public FdtList<RegularExpression> RegularExpressions { get; }
     }
 
-    public enum DeviceSupportLevel { Supported, Expected, Compatible }
+    public enum DeviceSupportLevel { Expected }
 
     public class DeviceIdentInfo
     {
@@ -160,7 +149,7 @@ namespace Fdt.Dtm
 
     public class BusCategory
     {
-        public enum CategoryType { Protocol, Physical }
+        public enum CategoryType { Protocol }
 
         public BusCategory(Guid protocolId, string name, CategoryType type)
         {
@@ -189,7 +178,7 @@ namespace Fdt.Dtm
         public ClassificationDomainId DomainId { get; set; }
     }
 
-    public enum DeviceTypeCategory { Physical, Software }
+    public enum DeviceTypeCategory { Physical }
 
     public class DatasetFormatId
     {
@@ -201,7 +190,7 @@ namespace Fdt.Dtm
         public Guid Id { get; }
     }
 
-    public enum CommunicationCapability { Offline, Online }
+    public enum CommunicationCapability { Online }
 }
 
 namespace Fdt.Dtm.Hart
@@ -224,7 +213,7 @@ namespace Fdt.Dtm.Hart
 
 namespace Fdt.Dtm.IO
 {
-    public enum SignalType { SigTypeAnalog, SigTypeDigital }
+    public enum SignalType { SigTypeAnalog }
 
     public class ProcessDataItem { }
 
@@ -251,7 +240,7 @@ namespace Fdt.Dtm.IO.Hart
 {
     public class HartIOSignalInfo
     {
-        public enum VariableAssignment { VarProcessVariablePv, VarProcessVariableSv, VarProcessVariableTv, VarProcessVariableQv }
+        public enum VariableAssignment { VarProcessVariablePv }
 
         public VariableAssignment DeviceVariableAssignment { get; set; }
         public int DeviceVariableCode { get; set; }

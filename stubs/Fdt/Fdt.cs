@@ -38,7 +38,7 @@ namespace Fdt
 
 namespace Fdt.Datatypes
 {
-    public enum IECDatatype { IECFloat, IECInt, IECBool }
+    public enum IECDatatype { IECFloat }
 }
 
 namespace Fdt.Hart

@@ -133,7 +133,7 @@ namespace Fdt.Dtm.Network.Hart
 {
     public class HartDeviceAddress
     {
-        public enum AddressingModeSelection { BuiltInAddressesNotUsed, BuiltInAddressesUsed }
+        public enum AddressingModeSelection { BuiltInAddressesNotUsed }
 
         public HartDeviceAddress(int pollingAddress, string shortTag, string longTag, AddressingModeSelection addressingMode, HartLongAddress longAddress)
         {
@@ -153,7 +153,7 @@ namespace Fdt.Dtm.Network.Hart
 
     public class HartNetworkData
     {
-        public enum PollingAddressRangeSelection { ZeroOnlyOrReducedPollingAddress, FullPollingAddressRange }
+        public enum PollingAddressRangeSelection { ZeroOnlyOrReducedPollingAddress }
 
         public HartNetworkData(int minPreambles, PollingAddressRangeSelection pollingAddressRange)
         {

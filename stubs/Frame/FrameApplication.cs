@@ -26,8 +26,6 @@ namespace Frame
         /// <summary>The devices on the HART bus, by polling address.</summary>
         public Dictionary<int, Idk10Device> Devices { get; } = new Dictionary<int, Idk10Device>();
 
-        public List<string> LoggedErrors { get; } = new List<string>();
-
         /// <summary>Starts a DTM the way a frame does.</summary>
         public TDtm StartDtm<TDtm>() where TDtm : DeviceModelBase, new()
         {
@@ -38,7 +36,7 @@ namespace Frame
 
         public void LogError(object source, string message)
         {
-            lock (LoggedErrors) LoggedErrors.Add(message);
+            Console.Error.WriteLine(message);
         }
 
         public Guid Connect(ConnectRequest request)
