@@ -39,7 +39,7 @@ namespace Tests
             Assert.Equal((byte)45, readBack.GetValue("Threshold2"));
             Assert.Equal(new long[] { 20, 45, 216, 85, 3, 1 }, new[] { rig.Device.Config[3], rig.Device.Config[4], rig.Device.Config[8], rig.Device.Config[9], rig.Device.Config[1], rig.Device.Config[15] });
             Assert.Equal(3, oneByOne.GetValue("Baudrate"));
-                        Assert.Equal(new[] { 18, 0xa1, 0xa1, 0xa0, 0xa0, 0xa1, 0xa1, 0xa1, 0xa1, 0xa0, 0xa0 }, rig.Device.ReceivedCommands.GetRange(1, 11));
+            Assert.Equal(new[] { 18, 0xa1, 0xa1, 0xa0, 0xa0, 0xa1, 0xa1, 0xa1, 0xa1, 0xa0, 0xa0 }, rig.Device.ReceivedCommands.GetRange(1, 11));
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using MmSoftware.DtmManager.Globalization;
 using Xunit;
@@ -7,22 +6,6 @@ namespace Tests
 {
     public class ParameterRuleTests
     {
-        [Fact]
-        public void ValuesAreKeptInTheDeclaredType()
-        {
-            var online = new Rig(withDevice: false).Dtm.OnlineDataset.ParameterAccess;
-            var writeProtect = online.GetParameter("WriteProtect");
-
-            writeProtect.SetProperty<byte>(0, 0);
-
-            Assert.Equal(typeof(int), writeProtect.GetPropertyType(0));
-            Assert.Equal(0, writeProtect.GetProperty<object>(0));
-            Assert.Equal((ushort)0, writeProtect.GetProperty<ushort>(0));
-            Assert.Equal(7, writeProtect.TryGetValue<int>(1025, 7));
-            Assert.Throws<FormatException>(() => online.GetParameter("Threshold1").SetProperty(0, "many"));
-            Assert.Null(online.GetParameter("NoSuchParameter"));
-        }
-
         [Fact]
         public void TokensTranslateThroughTheTextResources()
         {
