@@ -38,7 +38,6 @@ namespace Fdt.Dtm
         public StatusFlag Status { get; }
     }
 
-    [Flags]
     public enum SupportedTransfer { BothTransferSupported = 3 }
 
     public enum DeviceTypeCheckResult { DptrDevicePresentUnknown, DptrDevicePresentIdentical }
