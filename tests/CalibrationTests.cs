@@ -80,7 +80,12 @@ namespace Tests
             Additional(rig, AdditionalStep.UpdateConcentration);
             Assert.Equal(18f, Online(rig, "CalAdditionalGasPoint1PropaneConc"));
             Additional(rig, AdditionalStep.RememberPoint, 20);
-            Additional(rig, AdditionalStep.RememberPoint, 40);
+            var second = Additional(rig, AdditionalStep.RememberPoint, 40);
+            Assert.True(second.IsPoint3Enabled && !second.IsComplete);
+            rig.Device.PrimaryVariable = 57;
+            Additional(rig, AdditionalStep.UpdateConcentration);
+            Assert.Equal(57f, Online(rig, "CalAdditionalGasPoint3PropaneConc"));
+            Assert.True(Additional(rig, AdditionalStep.RememberPoint, 60).IsComplete);
 
             Assert.Equal("", Additional(rig, AdditionalStep.SaveCalibration).ErrorMessage);
             Assert.Equal((byte)2, rig.Device.AdditionalGasCalibrationTable[0]);

@@ -208,7 +208,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 					break;
 			}
 			CurrentPointIndex++;
-			State.IsComplete = CurrentPointIndex + 1 >= PointCount;
+			State.IsComplete = CurrentPointIndex >= PointCount;
 
 			// The next point's field is enabled only while the run is incomplete.
 			if (!State.IsComplete)
@@ -328,7 +328,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 		private void ProcessUpdateConcentration()
 		{
 			int index = CurrentPointIndex;
-			if (index + 1 >= PointCount)
+			if (index >= PointCount)
 				return;
 
 			IParameter[] parameters =

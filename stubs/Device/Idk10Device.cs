@@ -141,7 +141,7 @@ namespace Device
                     reply.U8(WriteProtect);
                     return 0;
                 case 0xa4:
-                    return CalibrationTable(r, reply, Enumerable.Range(0, Math.Max(0, Math.Min(r[1] - 1, 3))).Select(i => ReadF(r, 10 + i * 8)), t => AdditionalGasCalibrationTable = t);
+                    return CalibrationTable(r, reply, Enumerable.Range(0, Math.Min((int)r[1], 3)).Select(i => ReadF(r, 10 + i * 8)), t => AdditionalGasCalibrationTable = t);
                 case 0xa5:
                     return CalibrationTable(r, reply, Enumerable.Range(1, Math.Max(0, Math.Min(r[0] - 1, 3))).Select(i => ReadF(r, 1 + i * 6)), t => ThermocatalicCalibrationTable = t);
                 case 0xa6:
@@ -191,7 +191,7 @@ namespace Device
         }
 
         /// <summary>A table is stored and echoed when its used points have ascending positive concentrations. The
-        /// points count includes the zero point, which the thermocatalytic table holds as point 0 and the other does not.</summary>
+        /// thermocatalytic points count includes its zero point, point 0, which is not checked.</summary>
         private static byte CalibrationTable(byte[] r, Reply reply, IEnumerable<float> concentrations, Action<byte[]> store)
         {
             reply.Raw(r);
