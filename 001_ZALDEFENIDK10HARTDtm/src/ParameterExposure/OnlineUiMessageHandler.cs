@@ -79,10 +79,16 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
                 // Protection must be off before the base writes the changes, or the device could
                 // reject them.
                 w.WriteParam(new SingleParamData("WriteProtect", 0)); // Remove WriteProtection
-                DtmResponseMessage response = base.HandleApplyChangesRequest(applyChangesRequest);
-                // Relocks after the save. If the base throws, this line never runs and the device
-                // stays unlocked.
-                w.WriteParam(new SingleParamData("WriteProtect", 1)); // (Re-)Locks the Device
+                DtmResponseMessage response;
+                try
+                {
+                    response = base.HandleApplyChangesRequest(applyChangesRequest);
+                }
+                finally
+                {
+                    // Relocks after the save, also when the base throws.
+                    w.WriteParam(new SingleParamData("WriteProtect", 1)); // (Re-)Locks the Device
+                }
                 return response;
             }
             else
