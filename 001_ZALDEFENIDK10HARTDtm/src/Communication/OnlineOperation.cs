@@ -118,11 +118,13 @@ namespace ZALDEFEN.IDK10_HART.Dtm.Communication
             base.CancelReadDataFromDevice(asyncResult);
 
             // Send cancel request, see also ReadDataJobComplete()
-            if (this._uploadCommunicationJob is not null && this._uploadAsyncResult is not null)
+            var uploadCommunicationJob = this._uploadCommunicationJob;
+            var uploadAsyncResult = this._uploadAsyncResult;
+            if (uploadCommunicationJob is not null && uploadAsyncResult is not null)
             {
                 // Only a job that has started and not yet completed is cancelled; completion
                 // clears the async result first, so a late cancel does nothing.
-                this._uploadCommunicationJob.CancelExecute(this._uploadAsyncResult);
+                uploadCommunicationJob.CancelExecute(uploadAsyncResult);
             }
         }
 
@@ -210,7 +212,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.Communication
 
                 this._downloadCommunicationJob = new MmSoftware.DtmManager.Communication.CommunicationJob(this.DeviceModel, communicationWorkingCopy, DtmOperationExecutionType.Asynchronous, this.C("DownloadParameters"));
 
-                var onlineParameterAccess = this.DeviceModel.OnlineDataset.ParameterAccess;
+                var onlineParameterAccess = communicationWorkingCopy.ParameterAccess;
                 var offlineParameterAccess = this.DeviceModel.OfflineDataset.ParameterAccess;
 
                 foreach (var onlineParameter in onlineParameterAccess.AllParameters)
@@ -229,7 +231,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.Communication
                         // that the write replaces.
                         var parameterDescription = this.CreateParameterDescription(onlineParameter);
 
-                        // The offline value goes into the online parameter so the write request
+                        // The offline value goes into the job's working copy so the write request
                         // sends the stored configuration to the device.
                         onlineParameterValueProperties.SetValue(offlineParameterValueProperties.GetValue());
 
@@ -269,9 +271,11 @@ namespace ZALDEFEN.IDK10_HART.Dtm.Communication
             base.CancelWriteDataToDevice(asyncResult);
 
             // Send cancel request, see also WriteDataJobComplete()
-            if (this._downloadCommunicationJob is not null && this._downloadAsyncResult is not null)
+            var downloadCommunicationJob = this._downloadCommunicationJob;
+            var downloadAsyncResult = this._downloadAsyncResult;
+            if (downloadCommunicationJob is not null && downloadAsyncResult is not null)
             {
-                this._downloadCommunicationJob.CancelExecute(this._downloadAsyncResult);
+                downloadCommunicationJob.CancelExecute(downloadAsyncResult);
             }
         }
 
