@@ -155,10 +155,10 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
         private void GetParameters()
         {
-            // Upper-range limits are not read here, so the range check in calibrateGas uses
-            // whatever values the online dataset already holds.
+            // The upper-range limits are read too, for the range check in calibrateGas.
             IParameter[] paras = new IParameter[] { TrimPointSupportedParameter, TrimPointUnitParameter,
-                                                    MinLowerTrimPointParameter, MaxLowerTrimPointParameter };
+                                                    MinLowerTrimPointParameter, MaxLowerTrimPointParameter,
+                                                    MinUpperTrimPointParameter, MaxUpperTrimPointParameter };
             SuperPuper.ReadParams(paras, "ReadParameter");
         }
 
