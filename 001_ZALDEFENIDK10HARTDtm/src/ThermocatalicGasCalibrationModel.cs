@@ -341,14 +341,14 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                 ThermocatalicPoint3AdcCodeParameter.SetProperty(DirtyFlagProperty, false);
 
                 // Code 6 gets a localized message about incorrect calibration data; any other code
-                // shows the device's own error text taken from the gas index parameter.
+                // shows the device's own error text taken from the points-count parameter.
                 if (errorCode == 6) //проверка введенных значений
                 {
                     State.ErrorMessage = DeviceModel.TranslateToken(new ResourceToken("",  "IncorrectCalibrationData"));
                 }
                 else
                 {
-                    State.ErrorMessage = ThermocatalicCalibrationGasIndexParameter.TryGetValue<string>(ErrorMessageProperty, "");
+                    State.ErrorMessage = ThermocatalicPointsCountParameter.TryGetValue<string>(ErrorMessageProperty, "");
                 }
             }
             else
