@@ -22,6 +22,12 @@ namespace Tests
             Assert.Equal((byte)40, values.GetValue("Threshold1"));
             Assert.Equal(true, values.GetValue("DeviceSpecificStatus0B1"));
             Assert.Equal(new DateTime(2024, 5, 17), values.GetValue("Date"));
+
+            var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(DtmLogicId));
+            var stream = new System.IO.MemoryStream();
+            serializer.WriteObject(stream, DtmLogicId.ReadParams);
+            stream.Position = 0;
+            Assert.Equal(DtmLogicId.ReadParams, serializer.ReadObject(stream));
         }
 
         [Fact]
