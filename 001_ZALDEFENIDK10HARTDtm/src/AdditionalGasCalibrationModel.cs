@@ -17,7 +17,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 	{
 		public readonly DeviceModel DeviceModel;
 
-        internal ISuperPuper SuperPuper { get; set; }
+        internal IDeviceParameterAccess DeviceParameterAccess { get; set; }
 
 		private static class PropertyNames
 		{
@@ -136,7 +136,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 					CalAdditionalGasPoint3ConcentrationParameter,
 					CalAdditionalGasPoint3PropaneConcParameter,
 				};
-			SuperPuper.WriteParams(parameters, "WriteParameter");
+			DeviceParameterAccess.WriteParams(parameters, "WriteParameter");
 		}
 
 		/// <summary>
@@ -284,7 +284,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 					CalAdditionalGasPoint3ConcentrationParameter,
 					CalAdditionalGasPoint3PropaneConcParameter,
 				};
-			SuperPuper.WriteParams(parameters, "WriteParameter");
+			DeviceParameterAccess.WriteParams(parameters, "WriteParameter");
 
 			// The device result is read back from the gas-index parameter after the write. 0 means
 			// success, and a missing property also counts as 0.
@@ -337,7 +337,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 				};
 			// The value is read from the device first, so PrimaryVariable below returns a fresh
 			// reading.
-			SuperPuper.ReadParams(parameters, "ReadParameter");
+			DeviceParameterAccess.ReadParams(parameters, "ReadParameter");
 
 			switch (index)
 			{
@@ -601,7 +601,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 				{
 					WriteProtectParameter,
 				};
-				SuperPuper.WriteParams(parameters, "WriteParameter");
+				DeviceParameterAccess.WriteParams(parameters, "WriteParameter");
 			}
 		}
 

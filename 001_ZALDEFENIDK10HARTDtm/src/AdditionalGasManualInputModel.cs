@@ -16,7 +16,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 	{
 		public readonly DeviceModel DeviceModel;
 
-        internal ISuperPuper SuperPuper { get; set; }
+        internal IDeviceParameterAccess DeviceParameterAccess { get; set; }
 
 		private static class PropertyNames
 		{
@@ -104,7 +104,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 								AdditionalGasPoint3ConcentrationParameter,
 								AdditionalGasPoint3CorrFactorParameter
 							};
-							SuperPuper.ReadParams(parameters, "ReadParameter");
+							DeviceParameterAccess.ReadParams(parameters, "ReadParameter");
 						}
 					}
 					// Uses the points count just read from the device, not one sent by the UI.

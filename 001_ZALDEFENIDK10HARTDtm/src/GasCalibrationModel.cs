@@ -33,15 +33,15 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             BothTrimPointSupported = 3
         };
         /// <summary>
-        /// SuperPuper must be assigned before any Zero, Gass or Poll command; the reads and writes
-        /// dereference it without a check.
+        /// DeviceParameterAccess must be assigned before any CalibrationZero, CalibrationGas or
+        /// UpdateState command; the reads and writes dereference it without a check.
         /// </summary>
         readonly DeviceModel DeviceModel;
 
         private GasCalibrationState state;
         private GasCalibrationCommand LastCommand;
 
-        internal ISuperPuper SuperPuper { get; set; }
+        internal IDeviceParameterAccess DeviceParameterAccess { get; set; }
 
         public GasCalibrationModel(DeviceModel deviceModel)
         {
@@ -91,7 +91,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                 IParameter[] paras = new IParameter[] { TrimPointIndexParameter, TrimPointUnitParameter, TrimPointValueParameter };
                 // Index, unit and value are written together in one call, so the device receives a
                 // consistent trim request.
-                SuperPuper.WriteParams(paras, "WriteParameter");
+                DeviceParameterAccess.WriteParams(paras, "WriteParameter");
                 CheckCommandStatus();
                 return true;
             }
@@ -114,7 +114,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                 {
                     TrimPointIndex = TrimPointSupportedEnum.UpperTrimPointSupported;        
                     IParameter[] paras = new IParameter[] { TrimPointIndexParameter, TrimPointUnitParameter, TrimPointValueParameter };
-                    SuperPuper.WriteParams(paras, "WriteParameter");
+                    DeviceParameterAccess.WriteParams(paras, "WriteParameter");
                     CheckCommandStatus();
                     return true;
                 }
@@ -159,7 +159,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             IParameter[] paras = new IParameter[] { TrimPointSupportedParameter, TrimPointUnitParameter,
                                                     MinLowerTrimPointParameter, MaxLowerTrimPointParameter,
                                                     MinUpperTrimPointParameter, MaxUpperTrimPointParameter };
-            SuperPuper.ReadParams(paras, "ReadParameter");
+            DeviceParameterAccess.ReadParams(paras, "ReadParameter");
         }
 
 

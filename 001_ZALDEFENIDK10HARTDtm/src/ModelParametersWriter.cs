@@ -11,8 +11,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         private const string ClassName1 = "ModelParametersWriter";
         private readonly DeviceModel DeviceModel;
 
-        // Property (Injection): Inject 'ISuperPuper' (which actually accesses the target device).
-        internal ISuperPuper SuperPuper
+        // Property (Injection): Inject 'IDeviceParameterAccess' (which actually accesses the target device).
+        internal IDeviceParameterAccess DeviceParameterAccess
         { get; set; }
 
         public ModelParametersWriter(DeviceModel model)
@@ -241,7 +241,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         {
             // Reads the whole list in one call, then takes the values from the parameter objects,
             // which the call is expected to have refreshed.
-            SuperPuper.ReadParams(parameters, "ReadParameter");
+            DeviceParameterAccess.ReadParams(parameters, "ReadParameter");
             return _ReadValuesFromParams(parameters);
         }
 
@@ -272,7 +272,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                 parameters[i].SetValue((object)input[i].Value);
             }
 
-            SuperPuper.WriteParams(parameters, "WriteParameter");
+            DeviceParameterAccess.WriteParams(parameters, "WriteParameter");
         }
 
         private void _WriteValuesToDevice1by1(MultipleParamsData input, IList<MmSoftware.DtmManager.Parameter.Types.IParameter> parameters)
@@ -293,7 +293,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
                 singleParamList[0] = parameters[i];
 
-                SuperPuper.WriteParams(singleParamList, "WriteParameter");
+                DeviceParameterAccess.WriteParams(singleParamList, "WriteParameter");
             }
         }
 
@@ -310,7 +310,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             {
                 // All identifiers are resolved before the method throws, so one exception reports
                 // every unknown identifier, and the device is never touched when any is missing.
-                p = SuperPuper.GetParameter(paramId);
+                p = DeviceParameterAccess.GetParameter(paramId);
                 if (p != null) parameters.Add(p);
                 else errorList.AddFormat("Parameter '{0}' not found.", paramId);
             }

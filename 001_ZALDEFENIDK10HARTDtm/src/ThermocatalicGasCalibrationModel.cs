@@ -35,7 +35,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         private const ushort ErrorMessageProperty = 14;
         private const ushort ErrorCodeProperty = 1025;
 
-        internal ISuperPuper SuperPuper { get; set; }
+        internal IDeviceParameterAccess DeviceParameterAccess { get; set; }
 
         public ThermocatalicGasCalibrationModel(DeviceModel deviceModel)
         {
@@ -98,7 +98,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         /// </summary>
         private bool WriteProtect           { get { return true;}
                                               set { this.WriteProtectParameter.SetValue(value ? 1 : 0);
-                                                              SuperPuper.WriteParams(new IParameter[] { WriteProtectParameter }, "WriteParameter"); } }
+                                                              DeviceParameterAccess.WriteParams(new IParameter[] { WriteProtectParameter }, "WriteParameter"); } }
         private IParameter MipexWorkedGasParameter => getParameter("MipexWorkedGas");
         private int MipexWorkedGas { get { return MipexWorkedGasParameter.GetValue<int>(); } 
                                      set { MipexWorkedGasParameter.SetValue(value); } }
@@ -322,7 +322,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                                         ThermocatalicPoint1ConcentrationParameter, ThermocatalicPoint1AdcCodeParameter,
                                         ThermocatalicPoint2ConcentrationParameter, ThermocatalicPoint2AdcCodeParameter,
                                         ThermocatalicPoint3ConcentrationParameter, ThermocatalicPoint3AdcCodeParameter };
-            SuperPuper.WriteParams(parameters, "WriteParameter");
+            DeviceParameterAccess.WriteParams(parameters, "WriteParameter");
 
             // The write result comes back as a property on the points-count parameter; 0 means
             // success, and a missing property also reads as 0.
@@ -360,7 +360,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                                     };
                 // The worked gas is written only after the points were accepted, so a rejected
                 // calibration leaves the active gas on the device unchanged.
-                SuperPuper.WriteParams(parameters2, "WriteParameter");
+                DeviceParameterAccess.WriteParams(parameters2, "WriteParameter");
             }
             // Write protection is switched back on whether the save succeeded or failed.
             WriteProtect = true;
@@ -375,7 +375,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             string[] paramsNames = { "AdcCodeTkd" };
             // AdcCodeTkd must be read from the device before it is copied, otherwise the cached
             // value from the last read is shown.
-            SuperPuper.ReadParams(paramsNames, "ReadParameter");
+            DeviceParameterAccess.ReadParams(paramsNames, "ReadParameter");
             
             switch(CurrentPointIndex)
             {
@@ -426,7 +426,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
     }
 
 
-    internal interface ISuperPuper
+    internal interface IDeviceParameterAccess
     {
         IParameter GetParameter(string parameterId);
 

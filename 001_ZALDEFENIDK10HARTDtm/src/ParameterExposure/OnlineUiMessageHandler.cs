@@ -21,7 +21,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
     /// <summary>
     /// Handler for client messages.
     /// </summary>
-    public class OnlineUiMessageHandler : OnlineUiMessageHandlerBase, ISuperPuper
+    public class OnlineUiMessageHandler : OnlineUiMessageHandlerBase, IDeviceParameterAccess
     {
         #region Constructor
 
@@ -73,9 +73,9 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             if (applyChangesRequest.Apply)
             {
                 // Protection is lifted and restored through the same writer that serves UI
-                // requests, so it gets this handler as its SuperPuper first.
+                // requests, so it gets this handler as its DeviceParameterAccess first.
                 ModelParametersWriter w = ((DeviceModel)DeviceModel).ParametersWriter;
-                w.SuperPuper = this;
+                w.DeviceParameterAccess = this;
                 // Protection must be off before the base writes the changes, or the device could
                 // reject them.
                 w.WriteParam(new SingleParamData("WriteProtect", 0)); // Remove WriteProtection
@@ -152,8 +152,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// </returns>
         private DtmResponseMessage HandleUniRequest(UniRequest uniRequest)
         {
-            // Each LogicId goes to one model. Every handler sets SuperPuper before calling
-            // Process, because the models reach the device through this handler.
+            // Each LogicId goes to one model. Every handler sets DeviceParameterAccess before
+            // calling Process, because the models reach the device through this handler.
             switch (uniRequest.LogicId)
             {
                 // These five ids all share ModelParametersWriter, which uses LogicId to choose the
@@ -188,10 +188,10 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// </returns>
         private UniResponse HandleRequestToParametersWriter(UniRequest uniRequest)
         {
-            // The writer is shared by the device model, and the last handler to set SuperPuper is
-            // the one it uses.
+            // The writer is shared by the device model, and the last handler to set
+            // DeviceParameterAccess is the one it uses.
             ModelParametersWriter writer = ((DeviceModel)DeviceModel).ParametersWriter;
-            writer.SuperPuper = this;
+            writer.DeviceParameterAccess = this;
             // The result object is returned to the UI unchanged inside a UniResponse.
             object result = writer.Process(uniRequest.LogicId, uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
@@ -210,7 +210,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             // Despite the variable name, this is the calibration model. Process gets only the
             // payload, not the LogicId.
             GasCalibrationModel writer = ((DeviceModel)DeviceModel).GasCalibration;
-            writer.SuperPuper = this;
+            writer.DeviceParameterAccess = this;
             object result = writer.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
@@ -219,7 +219,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         private UniResponse HandleRequestToAdditionalGasManualInput(UniRequest uniRequest)
         {
             AdditionalGasManualInputModel writer = ((DeviceModel)DeviceModel).AdditionalGasManualInput;
-            writer.SuperPuper = this;
+            writer.DeviceParameterAccess = this;
             object result = writer.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
@@ -228,7 +228,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         private UniResponse HandleRequestToAdditionalGasCalibration(UniRequest uniRequest)
         {
             AdditionalGasCalibrationModel writer = ((DeviceModel)DeviceModel).AdditionalGasCalibration;
-            writer.SuperPuper = this;
+            writer.DeviceParameterAccess = this;
             object result = writer.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
@@ -237,7 +237,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         private UniResponse HandleRequestToThermocatalicGasCalibration(UniRequest uniRequest)
         {
             ThermocatalicGasCalibrationModel writer = ((DeviceModel)DeviceModel).ThermocatalicGasCalibration;
-            writer.SuperPuper = this;
+            writer.DeviceParameterAccess = this;
             object result = writer.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
@@ -246,7 +246,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// <summary>
         /// Lets the models resolve parameters through the online dataset with the same id check.
         /// </summary>
-        IParameter ISuperPuper.GetParameter(string parameterId)
+        IParameter IDeviceParameterAccess.GetParameter(string parameterId)
         {
             return GetOnlineParameter(parameterId);
         }
@@ -255,7 +255,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// Null results are skipped, so the list can be shorter than the id list. A mismatched id
         /// still throws.
         /// </summary>
-        IList<IParameter> ISuperPuper.GetParameters(IList<string> parameterIds)
+        IList<IParameter> IDeviceParameterAccess.GetParameters(IList<string> parameterIds)
         {
             var parameters = new List<IParameter>();
             IParameter p;
@@ -271,7 +271,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// <summary>
         /// The resource description is ignored when reading; only the ids are used.
         /// </summary>
-        void ISuperPuper.ReadParams(IList<string> parameterIds, string resourceTokenDescription)
+        void IDeviceParameterAccess.ReadParams(IList<string> parameterIds, string resourceTokenDescription)
         {
             ReadParametersFromDevice(parameterIds);
         }
@@ -280,7 +280,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// Null entries are dropped before reading. An empty list still reaches
         /// ReadParametersFromDevice.
         /// </summary>
-        void ISuperPuper.ReadParams(IList<IParameter> parameterList, string resourceTokenDescription)
+        void IDeviceParameterAccess.ReadParams(IList<IParameter> parameterList, string resourceTokenDescription)
         {
             var ids = new List<string>();
             foreach (IParameter p in parameterList)
@@ -295,13 +295,13 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// Builds descriptions from ids through the base helper, then writes them under the given
         /// resource token text.
         /// </summary>
-        void ISuperPuper.WriteParams(IList<string> parameterIds, string resourceTokenDescription)
+        void IDeviceParameterAccess.WriteParams(IList<string> parameterIds, string resourceTokenDescription)
         {
             IList<ParameterDescription> descriptions = CreateParameterDescriptions(parameterIds);
             WriteParametersToDevice(descriptions, T(resourceTokenDescription));
         }
 
-        void ISuperPuper.WriteParams(IList<IParameter> parameterList, string resourceTokenDescription)
+        void IDeviceParameterAccess.WriteParams(IList<IParameter> parameterList, string resourceTokenDescription)
         {
             IList<ParameterDescription> descriptions = CreateParameterDescriptions(parameterList);
             WriteParametersToDevice(descriptions, T(resourceTokenDescription));
