@@ -236,7 +236,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         {
 			// Remembers whether a run was active, so write protection is rewritten to the device
 			// only when it had been lifted.
-			bool isWasOperation = State.IsCalibrationProcessing;
+			bool wasCalibrationProcessing = State.IsCalibrationProcessing;
 
 			State.IsCalibrationProcessing = false;
 			State.IsPointsCountEnabled = true;
@@ -247,7 +247,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 			UpdateDynamicProperty();
 
-			if (isWasOperation)
+			if (wasCalibrationProcessing)
 			{
 				WriteProtect = true;
 			}

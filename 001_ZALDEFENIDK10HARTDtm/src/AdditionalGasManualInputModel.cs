@@ -62,11 +62,11 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 			int mipexWorkedGas = parMipexWorkedGas.GetValue<int>();
 			// Manual entry is allowed only when the worked gas differs from the additional-gas
 			// index held in the device parameter, not from the argument.
-			bool is2тhermalGasEnabled = mipexWorkedGas != this.AdditionalGasIndex;
-			state.IsPointsCountEnabled = is2тhermalGasEnabled;
-			state.IsPoint1Enabled = is2тhermalGasEnabled;
-			state.IsPoint2Enabled = is2тhermalGasEnabled;
-			state.IsPoint3Enabled = is2тhermalGasEnabled;
+			bool isManualInputEnabled = mipexWorkedGas != this.AdditionalGasIndex;
+			state.IsPointsCountEnabled = isManualInputEnabled;
+			state.IsPoint1Enabled = isManualInputEnabled;
+			state.IsPoint2Enabled = isManualInputEnabled;
+			state.IsPoint3Enabled = isManualInputEnabled;
 
 			// Example: with a points count of 2, points 1 and 2 stay enabled and point 3 is
 			// disabled. With 0, all three are disabled.

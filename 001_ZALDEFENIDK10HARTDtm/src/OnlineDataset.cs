@@ -141,7 +141,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
             // The codes here are the reverse of WriteProtect: 0 means enabled and 1 means
             // disabled. The default entries[0] is code 0, so blocking starts enabled.
-            var thresholdBlockingParams = new List<EnumerationEntry>(2)
+            var thresholdBlockingEntries = new List<EnumerationEntry>(2)
             {
                 new EnumerationEntry(0, T("Enabled")),
                 new EnumerationEntry(1, T("Disabled"))
@@ -149,8 +149,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             AddEnumParameter(
                 "ThresholdBlocking",
                 T("ThresholdBlocking"),
-                thresholdBlockingParams,
-                thresholdBlockingParams[0],
+                thresholdBlockingEntries,
+                thresholdBlockingEntries[0],
                 unitTag: C(string.Empty));
 
             // Each of the four temperature limits is stored as a short but held to -127 through
@@ -188,13 +188,13 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             blockTemperatureHighParam.MaximumValue = 127;
 
             // The channel is limited to 1 through 14 and starts at 1.
-            var additionalChannelEntry = AddUShortParameter(
+            var wifiChannelParam = AddUShortParameter(
                 "WifiChannel",
                 T("WifiChannel"),
                 parameterValue: 1,
                 unitTag: C(string.Empty));
-            additionalChannelEntry.MinimumValue = 1;
-            additionalChannelEntry.MaximumValue = 14;
+            wifiChannelParam.MinimumValue = 1;
+            wifiChannelParam.MaximumValue = 14;
 
             // Code 0 is the optical sensor and code 1 is the catalytic sensor. The default is code
             // 0.
@@ -278,7 +278,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             // The codes are not contiguous. They cover 0 to 4, then 9 to 23, with 255 for an
             // unknown sensor. Several labels repeat under different codes, so a value must be
             // compared by its code, never by its label.
-            var sensorTypesEntries = new List<EnumerationEntry>(21)
+            var mipexTypeEntries = new List<EnumerationEntry>(21)
             {
                 new EnumerationEntry(0, T("MipexTypeCH4_100")),
                 new EnumerationEntry(1, T("MipexTypeCH4_5")),
@@ -306,8 +306,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             AddEnumParameter(
                 "MipexType",
                 T("MipexType"),
-                sensorTypesEntries,
-                sensorTypesEntries[0],
+                mipexTypeEntries,
+                mipexTypeEntries[0],
                 C(string.Empty),
                 false, true, false, true, false);
 
@@ -801,7 +801,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
             // The codes here skip 1, giving 0, 2, 3 and 4, while the labels read 0, 1, 2 and 3.
             // The stored code is therefore not the number the user sees.
-            var calAdditionalGasIndexEntries = new List<EnumerationEntry>(5)
+            var calAdditionalGasPointsCountEntries = new List<EnumerationEntry>(5)
             {
                 new EnumerationEntry(0, C("0")),
                 new EnumerationEntry(2, C("1")),
@@ -822,8 +822,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             AddEnumParameter(
                 "CalAdditionalGasPointsCount",
                 T("AdditionalGasPointsCount"),
-                calAdditionalGasIndexEntries,
-                calAdditionalGasIndexEntries[0],
+                calAdditionalGasPointsCountEntries,
+                calAdditionalGasPointsCountEntries[0],
                 C(string.Empty),
                 true, false, true, false, false);
 
@@ -872,7 +872,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                 false, false, true, false, false);
 
             //CATALITIC
-            var cataliticCalibrationGasIndexEntries = new List<EnumerationEntry>(5)
+            var thermocatalicPointsCountEntries = new List<EnumerationEntry>(5)
             {
                 new EnumerationEntry(2, C("2")),
                 new EnumerationEntry(3, C("3")),
@@ -891,8 +891,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             AddEnumParameter(
               "ThermocatalicPointsCount",
               T("ThermocatalicPointsCount"),
-              cataliticCalibrationGasIndexEntries,
-              cataliticCalibrationGasIndexEntries[0],
+              thermocatalicPointsCountEntries,
+              thermocatalicPointsCountEntries[0],
               C(string.Empty),
               true, false, true, false, false);
 

@@ -278,7 +278,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         {
             // The captured flag ensures write protection is restored only when a session was
             // actually running, since only StartCalibration turns it off.
-            var currentState = State.IsCalibrationProcessing;
+            var wasCalibrationProcessing = State.IsCalibrationProcessing;
             State.IsCalibrationProcessing   = false;
             State.IsPointsCountEnabled = true;
             State.IsPoint0Enabled= false;
@@ -289,7 +289,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
             UpdateDynamicProperty();
 
-            if (currentState)
+            if (wasCalibrationProcessing)
             {
                 WriteProtect = true;
             }
@@ -355,12 +355,12 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             {
                 State.ErrorMessage = "";
                 
-                IParameter[] parameters2 = { 
+                IParameter[] workedGasParameters = { 
                                         MipexWorkedGasParameter
                                     };
                 // The worked gas is written only after the points were accepted, so a rejected
                 // calibration leaves the active gas on the device unchanged.
-                DeviceParameterAccess.WriteParams(parameters2, "WriteParameter");
+                DeviceParameterAccess.WriteParams(workedGasParameters, "WriteParameter");
             }
             // Write protection is switched back on whether the save succeeded or failed.
             WriteProtect = true;

@@ -183,11 +183,11 @@ namespace ZALDEFEN.IDK10_HART.Dtm.Configuration
             if (stream == null)
             {
                 // relax the previous rule and just find a file that ends with the filename given
-                var endsWithIcon = ".Resources." + bitmapId;
+                var endsWithBitmap = ".Resources." + bitmapId;
                 var names = assembly.GetManifestResourceNames();
                 foreach (var name in names)
                 {
-                    if (name.EndsWith(endsWithIcon))
+                    if (name.EndsWith(endsWithBitmap))
                     {
                         stream = assembly.GetManifestResourceStream(name);
                         break;

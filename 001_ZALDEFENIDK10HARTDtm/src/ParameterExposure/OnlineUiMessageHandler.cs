@@ -74,11 +74,11 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             {
                 // Protection is lifted and restored through the same writer that serves UI
                 // requests, so it gets this handler as its DeviceParameterAccess first.
-                ModelParametersWriter w = ((DeviceModel)DeviceModel).ParametersWriter;
-                w.DeviceParameterAccess = this;
+                ModelParametersWriter writer = ((DeviceModel)DeviceModel).ParametersWriter;
+                writer.DeviceParameterAccess = this;
                 // Protection must be off before the base writes the changes, or the device could
                 // reject them.
-                w.WriteParam(new SingleParamData("WriteProtect", 0)); // Remove WriteProtection
+                writer.WriteParam(new SingleParamData("WriteProtect", 0)); // Remove WriteProtection
                 DtmResponseMessage response;
                 try
                 {
@@ -87,7 +87,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
                 finally
                 {
                     // Relocks after the save, also when the base throws.
-                    w.WriteParam(new SingleParamData("WriteProtect", 1)); // (Re-)Locks the Device
+                    writer.WriteParam(new SingleParamData("WriteProtect", 1)); // (Re-)Locks the Device
                 }
                 return response;
             }
@@ -207,38 +207,37 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         /// </returns>
         private UniResponse HandleRequestToGasCalibration(UniRequest uniRequest)
         {
-            // Despite the variable name, this is the calibration model. Process gets only the
-            // payload, not the LogicId.
-            GasCalibrationModel writer = ((DeviceModel)DeviceModel).GasCalibration;
-            writer.DeviceParameterAccess = this;
-            object result = writer.Process(uniRequest.Obj);
+            // Process gets only the payload, not the LogicId.
+            GasCalibrationModel model = ((DeviceModel)DeviceModel).GasCalibration;
+            model.DeviceParameterAccess = this;
+            object result = model.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
         }
 
         private UniResponse HandleRequestToAdditionalGasManualInput(UniRequest uniRequest)
         {
-            AdditionalGasManualInputModel writer = ((DeviceModel)DeviceModel).AdditionalGasManualInput;
-            writer.DeviceParameterAccess = this;
-            object result = writer.Process(uniRequest.Obj);
+            AdditionalGasManualInputModel model = ((DeviceModel)DeviceModel).AdditionalGasManualInput;
+            model.DeviceParameterAccess = this;
+            object result = model.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
         }
 
         private UniResponse HandleRequestToAdditionalGasCalibration(UniRequest uniRequest)
         {
-            AdditionalGasCalibrationModel writer = ((DeviceModel)DeviceModel).AdditionalGasCalibration;
-            writer.DeviceParameterAccess = this;
-            object result = writer.Process(uniRequest.Obj);
+            AdditionalGasCalibrationModel model = ((DeviceModel)DeviceModel).AdditionalGasCalibration;
+            model.DeviceParameterAccess = this;
+            object result = model.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
         }
 
         private UniResponse HandleRequestToThermocatalicGasCalibration(UniRequest uniRequest)
         {
-            ThermocatalicGasCalibrationModel writer = ((DeviceModel)DeviceModel).ThermocatalicGasCalibration;
-            writer.DeviceParameterAccess = this;
-            object result = writer.Process(uniRequest.Obj);
+            ThermocatalicGasCalibrationModel model = ((DeviceModel)DeviceModel).ThermocatalicGasCalibration;
+            model.DeviceParameterAccess = this;
+            object result = model.Process(uniRequest.Obj);
             UniResponse response = new UniResponse(uniRequest, result);
             return response;
         }
