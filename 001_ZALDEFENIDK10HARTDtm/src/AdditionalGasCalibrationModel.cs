@@ -288,28 +288,28 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 			// The device result is read back from the gas-index parameter after the write. 0 means
 			// success, and a missing property also counts as 0.
-			int errorCode = (int)CalAdditionalGasIndexParameter.TryGetValue((UInt16)ParameterPropertyId.CalibrationCode, 0);
+			int errorCode = CalAdditionalGasIndexParameter.TryGetValue((UInt16)ParameterPropertyId.ResponseCode, 0);
 			if (errorCode != 0)
 			{
-				// On failure, every written parameter is marked as not holding calibration data.
-				CalAdditionalGasIndexParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPointsCountParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPoint1ConcentrationParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPoint1PropaneConcParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPoint2ConcentrationParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPoint2PropaneConcParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPoint3ConcentrationParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
-				CalAdditionalGasPoint3PropaneConcParameter.SetProperty((UInt16)ParameterPropertyId.IsCalibrationIn, false);
+				// On failure, the dirty flag of every written parameter is cleared.
+				CalAdditionalGasIndexParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPointsCountParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPoint1ConcentrationParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPoint1PropaneConcParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPoint2ConcentrationParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPoint2PropaneConcParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPoint3ConcentrationParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
+				CalAdditionalGasPoint3PropaneConcParameter.SetProperty((UInt16)ParameterPropertyId.DirtyFlag, false);
 
-				// Code 6 gets a translated message. Other codes show the description text supplied
-				// with the parameter.
+				// Code 6 gets a translated message. Other codes show the error message stored on
+				// the parameter.
 				if (errorCode == 6)
 				{
 					State.ErrorMessage = DeviceModel.TranslateToken(new ResourceToken("", "IncorrectCalibrationData"));
 				}
 				else
 				{
-					State.ErrorMessage = CalAdditionalGasIndexParameter.TryGetValue((UInt16)ParameterPropertyId.Description, "");//описание ошибок.
+					State.ErrorMessage = CalAdditionalGasIndexParameter.TryGetValue((UInt16)ParameterPropertyId.ErrorMessage, "");//описание ошибок.
 				}
 			}
 			else

@@ -52,9 +52,9 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
         void CheckCommandStatus()
         {
-            // Status comes from property 1025 of the trim-point index parameter. The result is 0
-            // for complete, 33 or 34 for processing, and any other value for a fault.
-            uint status = TrimPointIndexParameter.GetProperty<uint>((ushort)1025);
+            // Status is the response code stored on the trim-point index parameter: 0 for
+            // complete, 33 or 34 for processing, and any other value for a fault.
+            uint status = TrimPointIndexParameter.GetProperty<uint>((ushort)ParameterPropertyId.ResponseCode);
             switch (status)
             {
                 case 0:

@@ -10,9 +10,9 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
     internal enum ParameterPropertyId : ushort
     {
-        IsCalibrationIn = 6,
-        Description = 14,
-        CalibrationCode = 1025,
+        DirtyFlag = 6,
+        ErrorMessage = 14,
+        ResponseCode = 1025,
     }
 
     /// <summary>
