@@ -12,6 +12,7 @@ using ZALDEFEN.IDK10_HART.Dtm.Resources;
 using ZALDEFEN.IDK10_HART.Dtm.Functions;
 using ZALDEFEN.IDK10_HART.Dtm.ParameterExposure;
 using ZALDEFEN.IDK10_HART.Dtm.Ports;
+using ZALDEFEN.IDK10_HART.Dtm.Shared;
 
 namespace ZALDEFEN.IDK10_HART.Dtm
 {
@@ -222,21 +223,19 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                     FunctionItems = new FdtList<FunctionItem>()
                 };
 
-            // Function ids 5 and 6 recur in the audit trail calls below; a change to one id must
-            // be repeated in every place it is used.
-            bool uiFunctionState = this.GetOfflineUiFunctionState(5);
+            bool uiFunctionState = this.GetOfflineUiFunctionState(Constants.OfflineParameterUiFunctionId);
             // Offline editing stays available while the device is disconnected, but the function
             // is disabled once it has already executed.
-            UiFunction offlineParameterFunction = new UiFunction(5, "Offline Parameters", uiFunctionState, false)
+            UiFunction offlineParameterFunction = new UiFunction(Constants.OfflineParameterUiFunctionId, "Offline Parameters", uiFunctionState, false)
                 {
                     Descriptor = "Editor for offline parameters.",
                     ApplicationId = ApplicationId.OfflineParameterEditor
                 };
 
-            uiFunctionState = this.GetOnlineUiFunctionState(6);
+            uiFunctionState = this.GetOnlineUiFunctionState(Constants.OnlineParameterUiFunctionId);
             // The online editor is only enabled when the DTM is online and the function has not
             // already run.
-            UiFunction onlineParameterFunction = new UiFunction(6, "Online Parameters", uiFunctionState, false)
+            UiFunction onlineParameterFunction = new UiFunction(Constants.OnlineParameterUiFunctionId, "Online Parameters", uiFunctionState, false)
                 {
                     Descriptor = "Editor for online parameters.",
                     ApplicationId = ApplicationId.OnlineParameterEditor
@@ -245,10 +244,10 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             functionInfo.FunctionItems.Add(offlineParameterFunction);
             functionInfo.FunctionItems.Add(onlineParameterFunction);
 
-            // Only the online editor (6) is registered for audit trail recording, though
+            // Only the online editor is registered for audit trail recording, though
             // CustomInitialize then sets the supported audit trail to None.
-            this.AddSupportedAuditTrailFunction(5, false);
-            this.AddSupportedAuditTrailFunction(6, true);
+            this.AddSupportedAuditTrailFunction(Constants.OfflineParameterUiFunctionId, false);
+            this.AddSupportedAuditTrailFunction(Constants.OnlineParameterUiFunctionId, true);
 
             // The default function follows the connection state when the info is built: the online
             // editor when connected, the offline editor otherwise.

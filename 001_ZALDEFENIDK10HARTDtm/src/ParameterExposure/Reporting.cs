@@ -16,6 +16,8 @@ using Fdt.Dtm.CommonComponent.Infrastructure.DtmOperations;
 
 using Fdt;
 
+using ZALDEFEN.IDK10_HART.Dtm.Shared;
+
 namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
 {
     /// <summary>
@@ -39,23 +41,25 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         { }
 
         /// <summary>
-        /// Registers two reports: offline data under function 5 and online data under function 6.
-        /// These are the same function ids that UserInterfaceConnector maps to its handlers.
+        /// Registers two reports: offline data under the offline parameter function and online data
+        /// under the online one. These are the same function ids that UserInterfaceConnector maps to
+        /// its handlers.
         /// </summary>
         protected override void InitializeReportInfo()
         {
-            CreateExecuteReport(DeviceModel.OfflineDataset, 5, containsOnlineData:false, reportId:REPORTID_OFFLINE);
-            CreateExecuteReport(DeviceModel.OnlineDataset, 6, containsOnlineData:true, reportId:REPORTID_ONLINE);
+            CreateExecuteReport(DeviceModel.OfflineDataset, Constants.OfflineParameterUiFunctionId, containsOnlineData:false, reportId:REPORTID_OFFLINE);
+            CreateExecuteReport(DeviceModel.OnlineDataset, Constants.OnlineParameterUiFunctionId, containsOnlineData:true, reportId:REPORTID_ONLINE);
   }
 
     /// <summary>
-    /// linkedFunctionId selects the title and description: 6 means online, any other value means
-    /// offline. Each report works on a working copy of the dataset, not the live one.
+    /// linkedFunctionId selects the title and description: the online parameter function means
+    /// online, any other value means offline. Each report works on a working copy of the dataset,
+    /// not the live one.
     /// </summary>
     private void CreateExecuteReport(ParameterModelCore parameterModel, int linkedFunctionId, bool containsOnlineData, int reportId)
     {
-      string resourceKey = linkedFunctionId == 6 ? "Reporting_Menu_Online_parameters" : "Reporting_Menu_Offline_parameters";
-      string description = linkedFunctionId == 6 ? "Online parameters report" : "Offline parameters report";
+      string resourceKey = linkedFunctionId == Constants.OnlineParameterUiFunctionId ? "Reporting_Menu_Online_parameters" : "Reporting_Menu_Offline_parameters";
+      string description = linkedFunctionId == Constants.OnlineParameterUiFunctionId ? "Online parameters report" : "Offline parameters report";
 
       ExecutableReportInfo report = new ExecutableReportInfo(reportId, T(resourceKey), containsOnlineData, parameterModel.CreateWorkingCopy());
 
@@ -72,7 +76,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         }
       }
       // Both branches add the same two columns, Parameter tag and Value.
-      if (linkedFunctionId == 6)
+      if (linkedFunctionId == Constants.OnlineParameterUiFunctionId)
       {
         report.AddColumn((ushort)PropertyMemberId.ShortTagIndex, T("Reporting_Column_Parameter"));
         report.AddColumn((ushort)PropertyMemberId.Value, T("Reporting_Column_Value"));

@@ -5,6 +5,7 @@ using System.Globalization;
 using MmSoftware.DtmManager.FdtIntegration;
 using MmSoftware.DtmManager.ParameterExposure;
 
+using ZALDEFEN.IDK10_HART.Dtm.Shared;
 using ZALDEFEN.IDK10_HART.Dtm.Shared.DtmUiMessage;
 
 namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
@@ -48,16 +49,16 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
         }
 
         /// <summary>
-        /// Function ids must match those the reports link to: 5 opens the offline handler and 6 the
-        /// online handler.
+        /// Function ids must match those the reports link to: the offline parameter function opens
+        /// the offline handler and the online parameter function the online handler.
         /// </summary>
         protected override UiMessageHandlerBase CreateMessageHandler(int functionId)
         {
             switch (functionId)
             {
-                case 5:
+                case Constants.OfflineParameterUiFunctionId:
                     return new OfflineUiMessageHandler(DeviceModel);
-                case 6:
+                case Constants.OnlineParameterUiFunctionId:
                     return new OnlineUiMessageHandler(DeviceModel);
                 default:
                     // Any other id is a configuration error and throws at once rather than
