@@ -1,4 +1,3 @@
-using MmSoftware.DtmManager.Parameter.ParameterAccess;
 using MmSoftware.DtmManager.Parameter.Types;
 using System;
 using ZALDEFEN.IDK10_HART.Dtm.Shared.DtmUiMessage;
@@ -131,8 +130,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
         {
             // Parameters are always resolved from the online dataset, so calibration reads and
             // writes live device values, not offline ones.
-            IParameterBrowser paramAccess = (IParameterBrowser)DeviceModel.OnlineDataset.ParameterAccess;
-            return paramAccess.GetParameter(paramid);
+            return DeviceModel.OnlineDataset.ParameterAccess.GetParameter(paramid);
         }
 
         /// <summary>

@@ -269,7 +269,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             {
                 // Pairing by index relies on _getParams keeping the order of input.ParamIds(); it
                 // never drops an entry, since any miss throws first.
-                parameters[i].SetValue((object)input[i].Value);
+                parameters[i].SetValue(input[i].Value);
             }
 
             DeviceParameterAccess.WriteParams(parameters, "WriteParameter");
@@ -289,7 +289,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
                 // Values are set and written one at a time, so if a write fails midway, the
                 // earlier parameters already hold their new values on the device while later ones
                 // keep their old local values.
-                parameters[i].SetValue((object)input[i].Value);
+                parameters[i].SetValue(input[i].Value);
 
                 singleParamList[0] = parameters[i];
 

@@ -194,8 +194,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             writer.DeviceParameterAccess = this;
             // The result object is returned to the UI unchanged inside a UniResponse.
             object result = writer.Process(uniRequest.LogicId, uniRequest.Obj);
-            UniResponse response = new UniResponse(uniRequest, result);
-            return response;
+            return new UniResponse(uniRequest, result);
         }
 
         /// <summary>
@@ -211,8 +210,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             GasCalibrationModel model = ((DeviceModel)DeviceModel).GasCalibration;
             model.DeviceParameterAccess = this;
             object result = model.Process(uniRequest.Obj);
-            UniResponse response = new UniResponse(uniRequest, result);
-            return response;
+            return new UniResponse(uniRequest, result);
         }
 
         private UniResponse HandleRequestToAdditionalGasManualInput(UniRequest uniRequest)
@@ -220,8 +218,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             AdditionalGasManualInputModel model = ((DeviceModel)DeviceModel).AdditionalGasManualInput;
             model.DeviceParameterAccess = this;
             object result = model.Process(uniRequest.Obj);
-            UniResponse response = new UniResponse(uniRequest, result);
-            return response;
+            return new UniResponse(uniRequest, result);
         }
 
         private UniResponse HandleRequestToAdditionalGasCalibration(UniRequest uniRequest)
@@ -229,8 +226,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             AdditionalGasCalibrationModel model = ((DeviceModel)DeviceModel).AdditionalGasCalibration;
             model.DeviceParameterAccess = this;
             object result = model.Process(uniRequest.Obj);
-            UniResponse response = new UniResponse(uniRequest, result);
-            return response;
+            return new UniResponse(uniRequest, result);
         }
 
         private UniResponse HandleRequestToThermocatalicGasCalibration(UniRequest uniRequest)
@@ -238,8 +234,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm.ParameterExposure
             ThermocatalicGasCalibrationModel model = ((DeviceModel)DeviceModel).ThermocatalicGasCalibration;
             model.DeviceParameterAccess = this;
             object result = model.Process(uniRequest.Obj);
-            UniResponse response = new UniResponse(uniRequest, result);
-            return response;
+            return new UniResponse(uniRequest, result);
         }
 
         /// <summary>
