@@ -92,7 +92,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 		/// <summary>
 		/// Copies the locally held values into the device parameters. The live-reading parameters
-		/// are overwritten here, so any value shown by UpdatePrimaryVariable is replaced by the
+		/// are overwritten here, so any value shown by UpdateConcentration is replaced by the
 		/// captured one.
 		/// </summary>
 		void ApplyParams()
@@ -108,8 +108,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 		private void ProcessChangeCalibrationGas(UInt16 currentGas, UInt16 pointsCount)
 		{
-			// Init is ignored during a calibration, so changing the gas cannot wipe points that
-			// were already captured.
+			// ChangeCalibrationGas is ignored during a calibration, so changing the gas cannot wipe
+			// points that were already captured.
 			if (State.IsCalibrationProcessing)
 				return;
 			checkEditControlsEnabled(currentGas, pointsCount);
@@ -169,7 +169,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
 			UpdateDynamicProperty();
 
-			// Write protection is lifted only for the duration of a run. Save and Stop set it
+			// Write protection is lifted only for the duration of a run. Save and Cancel set it
 			// again.
 			WriteProtect = false;
 		}
@@ -188,7 +188,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 					CalAdditionalGasPoint1Concentration = pointConcentration ;
 					Concentration1 = pointConcentration;
 					// The live reading is taken at the moment the point is confirmed, not from the
-					// last UpdatePrimaryVariable poll.
+					// last UpdateConcentration poll.
 					PropaneConc1 = PrimaryVariable;
 					State.IsPoint1Enabled = false;
 					break;

@@ -86,7 +86,7 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 				case CalibrationCommand.ReadCorrFactor:
 					{
 						// The device is read only when the index changes. The field starts at -1,
-						// so the first Index command always reads.
+						// so the first ReadCorrFactor command always reads.
 						if (this.LastAdditionalGasIndex != command.AdditionalGasIndex)
 						{
 							this.LastAdditionalGasIndex = command.AdditionalGasIndex;//переинициализируем если был сброс
@@ -111,8 +111,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 					state = checkEditControlsEnabled(command.AdditionalGasIndex, AdditionalGasPointsCount);
 					break;
 
-				// Init uses the UI's own points count, so the enable flags follow an edit that has
-				// not been written yet.
+				// ChangePointCount uses the UI's own points count, so the enable flags follow an edit
+				// that has not been written yet.
 				case CalibrationCommand.ChangePointCount:
 					state = checkEditControlsEnabled(command.AdditionalGasIndex, command.PointsCount);
 					break;

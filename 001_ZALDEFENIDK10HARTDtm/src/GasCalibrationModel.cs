@@ -192,8 +192,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
         GasCalibrationState ProcessGasCalibrationCommand(GasCalibrationCommand command)
         {
-            // While processing, a Poll resends the last accepted command and then reads the
-            // status. Resending the same command is ignored, and any other command is refused.
+            // While processing, an UpdateState resends the last accepted command and then reads
+            // the status. Resending the same command is ignored, and any other command is refused.
             if (state.IsCalibrationProcessing)
             {
                 if (command.Command == GasCalibrationCommand.CalibrationCommand.UpdateState)
@@ -209,8 +209,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
             {
                 if (command.Command == GasCalibrationCommand.CalibrationCommand.UpdateState)
                 {
-                    // An idle Poll refreshes the device capabilities so the UI can show which trim
-                    // points are available.
+                    // An idle UpdateState refreshes the device capabilities so the UI can show which
+                    // trim points are available.
                     GetParameters();
                     state.LowerTrimPointSupporter = IsLowerTrimPointSupported;
                     state.UpperTrimPointSupporter = IsUpperTrimPointSupported;
@@ -232,8 +232,8 @@ namespace ZALDEFEN.IDK10_HART.Dtm
 
         void SetError(string message)
         {
-            // The fault flag is only cleared when a new Zero or Gass command starts or a status
-            // check succeeds, so an error stays visible across Polls.
+            // The fault flag is only cleared when a new CalibrationZero or CalibrationGas command
+            // starts or a status check succeeds, so an error stays visible across UpdateState calls.
             state.IsFault = true;
             state.CalibrationResultMessage = message;
         }
